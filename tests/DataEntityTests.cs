@@ -1,0 +1,58 @@
+using Garmerio.Core.Models;
+using Newtonsoft.Json;
+using System;
+using Xunit;
+
+namespace Garmerio.Core.Models.Tests;
+
+public class DataEntityTests
+{
+    [Fact]
+    public void EqualsNeedsIdAndVersionOnBothSides()
+    {
+        var id = Guid.NewGuid();
+        var version = Guid.NewGuid();
+        var saved = new Role { Id = id, Version = version };
+
+        Assert.True(saved.Equals(new Role { Id = id, Version = version }));
+        Assert.False(saved.Equals(new Role { Id = id, Version = Guid.NewGuid() }));
+        Assert.False(saved.Equals(new Role { Id = id }));
+        var unsaved = new Role();
+        Assert.False(unsaved.Equals(unsaved));
+    }
+
+    [Fact]
+    public void VersionPublishedOnlyForThePublishedVersion()
+    {
+        var id = Guid.NewGuid();
+        var published = Guid.NewGuid();
+        var json = $"{{\"Id\":\"{id}\",\"Version\":\"{published}\",\"PublishedVersion\":\"{published}\"}}";
+        var current = JsonConvert.DeserializeObject<Role>(json);
+        var draft = JsonConvert.DeserializeObject<Role>(json.Replace($"\"Version\":\"{published}\"", $"\"Version\":\"{Guid.NewGuid()}\""));
+
+        Assert.True(current.Published && current.VersionPublished);
+        Assert.True(draft.Published);
+        Assert.False(draft.VersionPublished);
+        Assert.False(new Role { Id = id, Version = published }.Published);
+    }
+
+    [Fact]
+    public void JsonKeepsFieldsWithInternalSetters()
+    {
+        var published = Guid.NewGuid();
+        var user = JsonConvert.DeserializeObject<User>($"{{\"Username\":\"ada\",\"PublishedVersion\":\"{published}\"}}");
+        var auth = new AuthResult<User> { AccessToken = new AccessToken { Token = Guid.NewGuid(), Expiration = new DateTime(2030, 1, 1) }, User = user };
+        var media = JsonConvert.DeserializeObject<Media>("{\"Name\":\"logo\",\"FileSize\":512}");
+        media.SetUrl("/media/logo.png");
+
+        var authBack = JsonConvert.DeserializeObject<AuthResult<User>>(JsonConvert.SerializeObject(auth));
+        var mediaBack = JsonConvert.DeserializeObject<Media>(JsonConvert.SerializeObject(media));
+
+        Assert.Equal(auth.AccessToken.Token, authBack.AccessToken.Token);
+        Assert.Equal(auth.AccessToken.Expiration, authBack.AccessToken.Expiration);
+        Assert.Equal("ada", authBack.User.Username);
+        Assert.Equal(published, authBack.User.PublishedVersion);
+        Assert.Equal(512, mediaBack.FileSize);
+        Assert.Equal("/media/logo.png", mediaBack.Url);
+    }
+}
