@@ -35,10 +35,14 @@ public static class Assemblies
                     // Assembly.Load throws if a referenced assembly cannot be found, which aborts
                     // the whole scan.
                     var loadedAssembly = Assembly.Load(childAssembly);
-                    queue.Enqueue(loadedAssembly);
-                    // Marking by the reference's full name, not the loaded one, so a redirected
-                    // version may still be visited twice.
+                    // Marking by the reference's full name; a redirected version already loaded
+                    // under another reference is skipped, so each assembly is visited once.
                     checkedAssemblies.Add(childAssembly.FullName!);
+                    if (result.Contains(loadedAssembly))
+                    {
+                        continue;
+                    }
+                    queue.Enqueue(loadedAssembly);
                     result.Add(loadedAssembly);
                 }
             }

@@ -170,8 +170,8 @@ public class EntityItem<T> where T : DataEntity
     }
 
     /// <summary>
-    /// Populated is set before the blocking fetch, so an exception leaves it marked loaded with no
-    /// entity.
+    /// Populated is set only after a successful fetch, so a loader that throws is called again on
+    /// the next read.
     /// </summary>
     internal void PopulateData()
     {
@@ -181,7 +181,6 @@ public class EntityItem<T> where T : DataEntity
             // so every later read retries this check.
             if (ParentId.HasValue && ParentVersion.HasValue && ParentProperty != null && getChildren != null)
             {
-                Populated = true;
                 // Blocks synchronously on the async loader; the 0 and false arguments are passed
                 // as is.
                 entity = getChildren(ParentId.Value, ParentVersion.Value, ParentProperty, 0, false).GetAwaiter().GetResult().FirstOrDefault();
@@ -192,6 +191,7 @@ public class EntityItem<T> where T : DataEntity
                     entity.ParentProperty = ParentProperty;
                     entity.RelationshipType = RelationshipType;
                 }
+                Populated = true;
             }
         }
     }

@@ -128,11 +128,13 @@ public class EntityList<T> : List<T>, IEnumerable<T>, IEnumerable where T : Data
     }
 
     /// <summary>
-    /// A method, not the property, and it does not load, so it returns 0 before the first access
-    /// loads the list.
+    /// A method, not the property; it loads first, as every other member does.
     /// </summary>
     public new int Count()
-        => base.Count;
+    {
+        PopulateData();
+        return base.Count;
+    }
 
     public bool IsReadOnly
     {

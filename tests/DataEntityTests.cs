@@ -1,6 +1,7 @@
 using Garmerio.Core.Models;
 using Newtonsoft.Json;
 using System;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Garmerio.Core.Models.Tests;
@@ -54,5 +55,36 @@ public class DataEntityTests
         Assert.Equal(published, authBack.User.PublishedVersion);
         Assert.Equal(512, mediaBack.FileSize);
         Assert.Equal("/media/logo.png", mediaBack.Url);
+    }
+
+    private static PropertyItem<Role> Item(Func<EntityList<Role>> load)
+        => new PropertyItem<Role>((id, version, property, start, all) => Task.FromResult(load()), Guid.NewGuid(), Guid.NewGuid(), "Role");
+
+    [Fact]
+    public void ItemLoadsOnFirstReadUnlessSet()
+    {
+        var calls = 0;
+        var admin = new Role { Name = "Admin" };
+        var item = Item(() => { calls++; return new EntityList<Role> { admin, new Role { Name = "Editor" } }; });
+
+        Assert.Equal(0, calls);
+        Assert.Same(admin, item.Entity);
+        Assert.Same(admin, item.Entity);
+        Assert.Equal(1, calls);
+
+        var set = Item(() => { calls++; return new EntityList<Role> { admin }; });
+        set.Entity = null;
+        Assert.Null(set.Entity);
+        Assert.Equal(1, calls);
+    }
+
+    [Fact]
+    public void ItemLoadsAgainAfterLoaderThrows()
+    {
+        var calls = 0;
+        var item = Item(() => ++calls == 1 ? throw new InvalidOperationException() : new EntityList<Role> { new Role { Name = "Admin" } });
+
+        Assert.Throws<InvalidOperationException>(() => item.Entity);
+        Assert.Equal("Admin", item.Entity.Name);
     }
 }

@@ -37,6 +37,10 @@ public class EntityListTests
     }
 
     [Fact]
+    public void CountLoadsFirst()
+        => Assert.Equal(2, Roles(() => new EntityList<Role> { NewRole("Admin"), NewRole("Editor") }).Count());
+
+    [Fact]
     public void SameIdAndVersionIsKeptOnce()
     {
         var role = NewRole("Admin");

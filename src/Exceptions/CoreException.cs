@@ -6,10 +6,10 @@ namespace Garmerio.Core.Models.Exceptions {
     public class CoreException : Exception {
 
         /// <summary>
-        /// This is declared virtual, not override, so it hides Exception.Message. Code holding an
-        /// Exception reference still gets the base message.
+        /// This overrides Exception.Message, so code holding an Exception reference gets this
+        /// message too.
         /// </summary>
-        public virtual string Message {
+        public override string Message {
             get { return "General Exception"; }
         }
 

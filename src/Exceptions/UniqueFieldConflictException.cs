@@ -6,8 +6,8 @@ namespace Garmerio.Core.Models.Exceptions {
         /// </summary>
 
         public override string Message {
-            // Returned only when the exception is seen as CoreException or this type, because the
-            // base member hides Exception.Message.
+            // Returned however the exception is held, Exception included, because the base member
+            // overrides Exception.Message.
             get { return "The data in a field marked as unique already exists in a separate data item"; }
         }
 
