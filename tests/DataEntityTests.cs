@@ -27,9 +27,10 @@ public class DataEntityTests
     {
         var id = Guid.NewGuid();
         var published = Guid.NewGuid();
-        var json = $"{{\"Id\":\"{id}\",\"Version\":\"{published}\",\"PublishedVersion\":\"{published}\"}}";
-        var current = JsonConvert.DeserializeObject<Role>(json);
-        var draft = JsonConvert.DeserializeObject<Role>(json.Replace($"\"Version\":\"{published}\"", $"\"Version\":\"{Guid.NewGuid()}\""));
+        Role Load(Guid version)
+            => JsonConvert.DeserializeObject<Role>($"{{\"Id\":\"{id}\",\"Version\":\"{version}\",\"PublishedVersion\":\"{published}\"}}");
+        var current = Load(published);
+        var draft = Load(Guid.NewGuid());
 
         Assert.True(current.Published && current.VersionPublished);
         Assert.True(draft.Published);
