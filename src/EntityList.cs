@@ -219,11 +219,12 @@ public class EntityList<T> : List<T>, IEnumerable<T>, IEnumerable where T : Data
     public new bool Remove(T item)
     {
         PopulateData();
-        // Parent links are cleared even when the item is not in the list.
+        // Parent links are cleared only when the item was in the list.
+        if (!base.Remove(item)) return false;
         item.ParentId = null;
         item.ParentVersion = null;
         item.ParentProperty = null;
-        return base.Remove(item);
+        return true;
     }
 
     public new void RemoveAt(int index)
