@@ -151,14 +151,14 @@ public class EntityList<T> : List<T>, IEnumerable<T>, IEnumerable where T : Data
         Add(item, populate: true);
     }
 
-    public new void Add(T item, bool populate = true)
+    public void Add(T item, bool populate = true)
     {
         if (populate)
         {
             PopulateData();
         }
         //Do not add if it exists and duplicates are not allowed
-        if ((AllowDuplicates || Find(e => e.Id.HasValue && item.Id.HasValue && e.Id == item.Id && e.Version.HasValue && item.Version.HasValue && e.Version == item.Version && e.ParentProperty == item.ParentProperty && e.RelationshipType == item.RelationshipType) == null))
+        if (AllowDuplicates || Find(e => e.Id.HasValue && item.Id.HasValue && e.Id == item.Id && e.Version.HasValue && item.Version.HasValue && e.Version == item.Version && e.ParentProperty == item.ParentProperty && e.RelationshipType == item.RelationshipType) == null)
         {
             // The list's parent values win when set, so adding moves the item under this parent.
             item.ParentId = ParentId.HasValue ? ParentId : item.ParentId;
@@ -206,7 +206,7 @@ public class EntityList<T> : List<T>, IEnumerable<T>, IEnumerable where T : Data
     public new void Insert(int index, T item)
     {
         PopulateData();
-        if ((AllowDuplicates || Find(e => e.Id.HasValue && item.Id.HasValue && e.Id == item.Id && e.Version.HasValue && item.Version.HasValue && e.Version == item.Version && e.ParentProperty == item.ParentProperty && e.RelationshipType == item.RelationshipType) == null))
+        if (AllowDuplicates || Find(e => e.Id.HasValue && item.Id.HasValue && e.Id == item.Id && e.Version.HasValue && item.Version.HasValue && e.Version == item.Version && e.ParentProperty == item.ParentProperty && e.RelationshipType == item.RelationshipType) == null)
         {
             item.ParentId = ParentId.HasValue ? ParentId : item.ParentId;
             item.ParentVersion = ParentVersion.HasValue ? ParentVersion : item.ParentVersion;
