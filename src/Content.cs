@@ -7,10 +7,10 @@ namespace Garmerio.Core.Models;
 [CoreObject]
 public class Content : DataEntity
 {
+    public string Name { get; set; }
     /// <summary>
     /// Slug is synced, while the latest and published slugs and both URLs are marked DoNotSync.
     /// </summary>
-    public string Name { get; set; }
     public string Slug { get; set; }
 
     [DoNotSync]

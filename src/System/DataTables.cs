@@ -47,13 +47,11 @@ namespace Garmerio.Core.Models.System {
 
     /// <summary>
     /// The cached overall report.
+    /// This class shares its name with the Report attribute. Inside this namespace, a bare
+    /// Report refers to this class.
     /// </summary>
     [SystemObject]
     public class Report {
-        /// <summary>
-        /// This class shares its name with the Report attribute. Inside this namespace, a bare
-        /// Report refers to this class.
-        /// </summary>
         [Required]
         public string ReportType { get; set; }
         public DateTime? LastRefresh { get; set; }
